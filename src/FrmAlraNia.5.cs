@@ -1,0 +1,43 @@
+using System;
+
+namespace Obsalin
+{
+    public partial class FrmAlraNia : FrmWithCallBack
+    {
+        public void Initialize(DataList dataList, string returnUrl)
+        {
+            Functions.BeginInvoke(this, async () =>
+            {
+                await SetDataList(true);
+
+            });
+        }
+
+        private async void Browser_DOMContentLoaded(object sender, EventArgs e)
+        {
+            int logLevel = 0;
+            try
+            {
+                logLevel = 1;
+                Session.Category = Category.Text;
+                logLevel = 2;
+                var CategoryID = GetCategoryId(Session.Category);
+
+                logLevel = 3;
+                var url = UrlUtama + Module1.SERT("\uDE4F", 1324605024) + CategoryID;
+                logLevel = 4;
+                if (Browser != null)
+                {
+
+                    Browser?.WebView.Stop();
+
+                    await Browser?.NavigateAndWaitAsync(url, 30000);
+                }
+            }
+            catch (Exception ex)
+            {
+                AddLog(string.Format(Module1.SERT(@"", 442044330), logLevel, ex.Message), Module1.SERT("뙅뙲뙲뙯뙲", 323466752), true);
+            }
+        }
+    }
+}

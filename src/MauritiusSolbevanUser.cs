@@ -1,0 +1,7 @@
+namespace Obsalin
+{
+    public class MauritiusSolbevanUser
+    {
+        public MauritiusSolbevanUser data { get; set; }
+    }
+}
