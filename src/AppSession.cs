@@ -5,7 +5,11 @@
  */
 using System;
 using System.Collections.Generic;
-using Obsalin.Entities;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace Obsalin
 {
@@ -45,6 +49,32 @@ namespace Obsalin
         public int JmlIgnored { get; set; }
 
         public DateTime LastUpdate { get; set; }
+
+        public string ProcessInfo { get; set; }
+        public string UserId { get; set; }
+        [JsonIgnore]
+        public string Token { get; set; }
+        public string CurrentLink { get; set; } = "";
+
+        /// <summary>The current page still yields links; set when a range is handed out, cleared when the page gives none.</summary>
+        [JsonIgnore]
+        public bool Working { get; set; }
+
+        /// <summary>A save to the server has been taken up since the last Reset.</summary>
+        [JsonIgnore]
+        public bool occupied { get; set; }
+
+        private int rangeFrom;
+
+        [JsonIgnore]
+        public bool IsDataAvailable => !Working || Results.Count > rangeFrom;
+
+        /// <summary>The page is done: it gave no more links, the user stopped, or the limit is reached.</summary>
+        [JsonIgnore]
+        public bool IsComplete => !Working || IsStopScroll || Results.Count >= TargetLimit;
+
+        [JsonIgnore]
+        public string FileName => Path.Combine(App.PathSessions, Code + "_" + UserId + ".json");
 
         #endregion
 
@@ -96,6 +126,67 @@ namespace Obsalin
             Results = results;
             Logs = logs;
             LastUpdate = DateTime.UtcNow;
+        }
+
+        public void Reset()
+        {
+            Working = false;
+            occupied = false;
+            rangeFrom = Results.Count;
+        }
+
+        /// <summary>How many links to take from the page now: the required number, or none once the user stopped.</summary>
+        public int GetRangeLinks(int required)
+        {
+            if (required <= 0 || IsStopScroll) return 0;
+            rangeFrom = Results.Count;
+            Working = true;
+            return required;
+        }
+
+        /// <summary>Writes the session to FileName: settings always, results and logs only with saveData.</summary>
+        public async Task Save(bool saveData)
+        {
+            var json = JObject.FromObject(this);
+            if (!saveData)
+            {
+                json.Remove(nameof(Results));
+                json.Remove(nameof(Logs));
+            }
+            Directory.CreateDirectory(App.PathSessions);
+            using (var writer = new StreamWriter(FileName))
+                await writer.WriteAsync(json.ToString());
+        }
+
+        /// <summary>Reads the session saved under FileName, if any, into this one.</summary>
+        public void Load()
+        {
+            if (File.Exists(FileName)) JsonConvert.PopulateObject(File.ReadAllText(FileName), this);
+        }
+
+        /// <summary>
+        /// Posts the new leads (only those with a phone when Cfg.IsSaveOnlyHasPhone) to the lists of ListIds,
+        /// adds the server's counts and marks them saved; on an error they stay new for the next save.
+        /// </summary>
+        public async Task SaveToMyObsaLin()
+        {
+            occupied = true;
+            var leads = Results.Where(x => x.Progres == 0 && (!Cfg.IsSaveOnlyHasPhone || !string.IsNullOrEmpty(x.Phone))).ToList();
+            if (leads.Count == 0) return;
+            leads.ForEach(x => x.Progres = 1);
+            try
+            {
+                var answer = await ObsalinHttp.SaveLeads(UserId, Token, ListIds, ListIdsStr, leads);
+                JmlInsert += (int)answer["inserted"];
+                JmlUpdate += (int)answer["updated"];
+                JmlIgnored += (int)answer["ignored"];
+                leads.ForEach(x => x.Progres = 2);
+            }
+            catch (Exception ex)
+            {
+                leads.ForEach(x => x.Progres = 0);
+                App.Debug("AppSession.SaveToMyObsaLin: " + ex.Message, "App");
+            }
         }
 
     }

@@ -5,10 +5,8 @@ using Newtonsoft.Json;
 using System.Diagnostics;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
-using Mapster;
 using AngleSharp.Html.Parser;
 using AngleSharp.Dom;
-using Z.ExtensionMethods;
 using Sunny.UI;
 
 namespace Obsalin

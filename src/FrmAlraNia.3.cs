@@ -1,5 +1,4 @@
 using AngleSharp.Dom;
-using Obsalin.Properties;
 using System;
 using System.Windows.Forms;
 

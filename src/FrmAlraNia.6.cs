@@ -10,7 +10,7 @@ namespace Obsalin
 {
     public partial class FrmAlraNia : FrmWithCallBack
     {
-        private async void BtnProses_Click(object sender, EventArgs e)
+        private async void StartScrape()
         {
             int l = 0;
             try
@@ -75,6 +75,7 @@ namespace Obsalin
 
                 if(!await Browser.InitDriver(""))
                     return;
+                Start();
 
             }
             catch (Exception ex)

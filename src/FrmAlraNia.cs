@@ -21,7 +21,7 @@ namespace Obsalin
     public partial class FrmAlraNia : FrmWithCallBack
     {
         public Account Account;
-        public object FrmMenu;
+        public dynamic FrmMenu;
         public int ToolId = 1302;
         public string ToolCode = Module1.SERT("Ěđčđċċ", 491576980);
         public string ToolName = Module1.SERT("Ěđčđģđć", 55804299);
@@ -87,7 +87,7 @@ namespace Obsalin
             }
             else
             {
-                StopScrape();
+                OnScrapingStart();
 
                 var msgInfo = Obsalin.CT.Current.StopByUser;
                 var pesan = Module1.SERT("浒浵浽浴", 678718747);
@@ -314,6 +314,7 @@ namespace Obsalin
 
         private async void OnDriverInitiated()
         {
+            Driver = Browser.Driver;
             await Driver.AutoConfigNetwork();
         }
 
@@ -345,6 +346,10 @@ namespace Obsalin
 
         private async void SetupForm(Account account, object frmMenu)
         {
+            Account = account; FrmMenu = frmMenu;
+            Session = new AppSession(ToolCode, ToolName, new AppSettings());
+            timerSaveToDb.Elapsed += OnTimerSaveToDb;
+            timerSaveSetting.Elapsed += (s, e) => SaveSession(true);
             SetupBrowser();
             await Task.Delay(1000);
 
@@ -390,6 +395,7 @@ namespace Obsalin
                 Browser.BrowserReady += OnBrowserReady;
                 Browser.DriverInitiated += OnDriverInitiated;
                 Browser.ResponseFiltered += OnResponseFiltered;
+                Browser.WebView.NavigationCompleted += (s, e) => Session.CurrentLink = Browser.WebView.Source.ToString();
 
                 index = 3;
                 this.MainContainer.Panel1.Controls.Add(Browser.WebView);
@@ -457,6 +463,7 @@ namespace Obsalin
                 {
                     Text = row.Name,
                     TipsText = strCount,
+                    Name = row.Id,
                     Tag = row.Id
                 };
 
@@ -566,6 +573,8 @@ namespace Obsalin
                                 if (itemsOnPage > 0)
                                 {
                                     var allData = await Obsalin.PageInstagram.GetData(Driver, itemsOnPage, true);
+                                    Result.Datas.AddRange(allData); Result.AdaPerubahan = true;
+                                    Session.Working = allData.Count > 0;
 
                                     Progres.Value = Progres.Value + allData.Count;
                                 }
@@ -599,7 +608,7 @@ namespace Obsalin
                         AxScrape.SetToggle(BtnProses, 3 == 3);
 
                         await Task.Delay(100);
-                        UpdateControls();
+                        OnScrapingStart();
                     }
                     catch (Exception ex)
                     {

@@ -2,6 +2,6 @@ namespace Obsalin
 {
     public class MauritiusSolbevanUser
     {
-        public MauritiusSolbevanUser data { get; set; }
+        public MauritiusSolbevanUserData data { get; set; }
     }
 }

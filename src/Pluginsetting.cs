@@ -1,0 +1,7 @@
+namespace Obsalin
+{
+    public class Pluginsetting
+    {
+        public string Kd { get; set; }
+    }
+}
