@@ -347,6 +347,7 @@ namespace Obsalin
         private async void SetupForm(Account account, object frmMenu)
         {
             Account = account; FrmMenu = frmMenu;
+            TranslateForm();
             Session = new AppSession(ToolCode, ToolName, new AppSettings());
             timerSaveToDb.Elapsed += OnTimerSaveToDb;
             timerSaveSetting.Elapsed += (s, e) => SaveSession(true);
