@@ -14,7 +14,7 @@ namespace Obsalin
 
         public void AddData(string tool, string message, string category, bool addToDebug)
         {
-            lock (Datas) Datas.Add(new Log { Time = DateTime.Now, Tool = tool, Category = category, Message = message });
+            Datas.Add(new Log { Time = DateTime.Now, Tool = tool, Category = category, Message = message });
             AdaPerubahan = true;
             if (addToDebug) App.Debug(tool + ": " + message, category);
         }
