@@ -67,7 +67,7 @@ namespace Obsalin
                 if (this.IntervalNextPageMax.Text == iPointer.ToString()) IntervalNextPageMax.Text = "10";
                 if (this.IntervalDetailMin.Text == iPointer.ToString()) IntervalDetailMin.Text = "5";
                 if (this.IntervalDetailMax.Text == iPointer.ToString()) IntervalDetailMax.Text = "10";
-                if (StringHelper.Right(this.FilterUrls.Text, 1) == iPointer.ToString()) FilterUrls.Text = StringHelper.Left(this.FilterUrls.Text, this.FilterUrls.Text.Length - 1);
+                if (StringHelper.Right(this.FilterUrls.Text, 1) == "ᔕ") FilterUrls.Text = StringHelper.Left(this.FilterUrls.Text, this.FilterUrls.Text.Length - 1);
                 iLine = 3;
                 Session.Cfg.Username = Username.Text;
                 Session.Cfg.Password = Password.Text.EncryptRSA("");
@@ -84,6 +84,8 @@ namespace Obsalin
             catch (Exception ex)
             {
                 App.Debug(string.Format("FrmAlraNiaSetting.btnOK_Click:\nLine: {0}\nError: {1}", iLine, ex.Message), "App");
+                ShowWarningDialog(ex.Message);
+                DialogResult = DialogResult.None;
             }
         }
 
@@ -140,7 +142,7 @@ namespace Obsalin
             string phoneInitial = "";
             try
             {
-                FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace("-", "");
+                FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace(" ", "");
                 Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
                 if (!string.IsNullOrEmpty(PhoneFormat.Text) && !string.IsNullOrEmpty(FilterPhoneInitial.Text))
                 {

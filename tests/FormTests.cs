@@ -26,6 +26,23 @@ public class FormTests
         return form;
     }
 
+    // Closes the next message box the form shows and tells whether one was shown.
+    private static Func<bool> DismissMessageBox(Form form)
+    {
+        var shown = false;
+        var timer = new Timer { Interval = 200 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+            {
+                shown = true;
+                box.Close();
+            }
+        };
+        timer.Start();
+        return () => { timer.Dispose(); return shown; };
+    }
+
     [Fact]
     public void SettingsDialogShowsTheSessionAndOkWritesItBack()
     {
@@ -41,8 +58,16 @@ public class FormTests
             Field<UITextBox>(form, "IntervalListMin").Text = "0";
             Field<UITextBox>(form, "IntervalDetailMax").Text = "7";
             Field<UICheckBox>(form, "IsSaveOnlyHasPhone").Checked = true;
-            Field<UITextBox>(form, "FilterUrls").Text = "*/api/*";
+            Field<UITextBox>(form, "FilterUrls").Text = "*/page/10";
+            Field<UITextBox>(form, "IntervalListMax").Text = "ten";
+            var dismissed = DismissMessageBox(form);
             Field<UIButton>(form, "btnOK").PerformClick();
+            Assert.True(dismissed());
+            Assert.False(form.IsOK);
+
+            Field<UITextBox>(form, "IntervalListMax").Text = "10";
+            Field<UIButton>(form, "btnOK").PerformClick();
+            Assert.True(form.IsOK);
         }
 
         Assert.Equal("bob", session.Cfg.Username);
@@ -50,7 +75,8 @@ public class FormTests
         Assert.Equal(5, session.Cfg.IntervalListMin);
         Assert.Equal(7, session.Cfg.IntervalDetailMax);
         Assert.True(session.Cfg.IsSaveOnlyHasPhone);
-        Assert.Equal("*/api/*", session.Cfg.FilterUrls);
+        Assert.Equal(10, session.Cfg.IntervalListMax);
+        Assert.Equal("*/page/10", session.Cfg.FilterUrls);
         using (var again = Open(session))
             Assert.Equal("new-secret", Field<UITextBox>(again, "Password").Text);
     }
@@ -61,8 +87,8 @@ public class FormTests
         var session = new AppSession("test", "test", new AppSettings { Username = "ann", IntervalListMax = 40 });
         using (var form = Open(session))
         {
-            Field<UITextBox>(form, "FilterPhoneInitial").Text = "812";
-            Assert.StartsWith("812", Field<UILabel>(form, "FilterPhoneInitialInfo").Text);
+            Field<UITextBox>(form, "FilterPhoneInitial").Text = "812-813";
+            Assert.StartsWith("812■ & 813■", Field<UILabel>(form, "FilterPhoneInitialInfo").Text);
 
             Field<UISymbolButton>(form, "BtnReset").PerformClick();
             Assert.Equal("", Field<UITextBox>(form, "Username").Text);

@@ -36,13 +36,13 @@ namespace Sunny.UI
         protected UIButton btnOK = new UIButton { Text = "OK" };
         protected UIButton btnCancel = new UIButton { Text = "Cancel" };
 
-        public bool IsOK { get; private set; }
+        public bool IsOK => DialogResult == DialogResult.OK;
 
         public UIEditForm()
         {
             StartPosition = FormStartPosition.CenterParent;
-            btnOK.Click += (s, e) => { IsOK = true; DialogResult = DialogResult.OK; };
-            btnCancel.Click += (s, e) => { IsOK = false; DialogResult = DialogResult.Cancel; };
+            btnOK.Click += (s, e) => DialogResult = DialogResult.OK;
+            btnCancel.Click += (s, e) => DialogResult = DialogResult.Cancel;
             var bar = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
             bar.Controls.Add(btnCancel);
             bar.Controls.Add(btnOK);
