@@ -69,7 +69,7 @@ namespace Obsalin
                 l = 5;
                 timerSaveSetting.Enabled = true;
                 timerSaveToDb.Enabled = true;
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
                 SaveSession();
                 l = 6;
 
