@@ -26,6 +26,7 @@ namespace Obsalin
                 BtnProses.Enabled = false;
                 l = 3;
                 Session.Category = Category.Text;
+                if (LimitResults.Text == "") LimitResults.Text = "100";
                 Session.TargetLimit = Convert.ToInt32(LimitResults.Text);
                 Session.IsDebug = IsDebug.Checked;
                 Session.IsLoadImage = IsLoadImages.Checked;
@@ -37,8 +38,6 @@ namespace Obsalin
                 Log.ClearData();
                 Result.ClearData();
                 Session.Targets.Clear();
-
-                if (LimitResults.Text == "") LimitResults.Text = "100";
 
                 Session.SearchKeyword = "";
                 Session.Category = Category.Text;
