@@ -279,7 +279,7 @@ namespace Obsalin
                 if (Convert.ToInt32(this.Waiting.Text) <= 0)
                 {
                     this.Waiting.Text = (("崅崆崯崟"));
-                    this.TimerWaiting.Enabled = 3 == 3;
+                    this.TimerWaiting.Enabled = 4 == 3;
 
                     this.Invoke(new Action(() =>
                     {
@@ -541,7 +541,7 @@ namespace Obsalin
 
                         var totalPages = Convert.ToInt32(CalculateIndex(totalTarget));
 
-                        for (var pageIndex = 0 + 1; pageIndex <= totalPages; pageIndex++)
+                        for (var pageIndex = 0; pageIndex < totalPages; pageIndex++)
                         {
                             UpdateProcessInfo((CT.Current.Loading), CT.Current.ProcessInfo + ("假偛健偘偢偞偣偐") + (pageIndex + 1) + ("假偳偣偗偺做偺偧偼") + totalPages + ("假丂假") + Session.Category);
 

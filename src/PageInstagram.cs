@@ -21,12 +21,12 @@ namespace Obsalin
 
         private static int NextItem;
 
-        /// <summary>Opens the given page of the current category and waits (up to 30 s) until it has loaded.</summary>
+        /// <summary>Opens the page of the given index (0 for the first) of the current category and waits (up to 30 s) until it has loaded.</summary>
         public static async Task NavigateToPageIndex(WebView2DevToolsContext driver, int page)
         {
             NextItem = 0;
             var target = await driver.EvaluateFunctionAsync<string>(
-                "p => { const u = new URL(location.href); u.searchParams.set('page', p); location.href = u.href; return u.href; }", page);
+                "p => { const u = new URL(location.href); u.searchParams.set('page', p + 1); location.href = u.href; return u.href; }", page);
             var loaded = "location.href === " + JsonConvert.SerializeObject(target) + " && document.readyState === 'complete'";
             for (var waited = 0; waited < 30000; waited += 250)
             {
