@@ -26,7 +26,7 @@ namespace Obsalin
                 logLevel = 3;
                 var url = UrlUtama + Module1.SERT("\uDE4F", 1324605024) + CategoryID;
                 logLevel = 4;
-                if (Browser != null)
+                if (Browser != null && Browser.WebView.Source?.ToString() != url)
                 {
 
                     Browser?.WebView.Stop();
