@@ -73,7 +73,7 @@ namespace Obsalin
 				string newFilterUrls = Session.Cfg.FilterUrls;
 				if (oldFilterUrls != newFilterUrls)
 				{
-					Driver?.DisposeAsync();
+					if (Driver != null) await Driver.DisposeAsync();
 					Browser?.DisposeBrowser();
 					SetupBrowser();
 					await Browser.InitBrowser();
