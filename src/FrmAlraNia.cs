@@ -91,7 +91,7 @@ namespace Obsalin
 
                 var msgInfo = Obsalin.CT.Current.StopByUser;
                 var pesan = Module1.SERT("浒浵浽浴", 678718747);
-                AddLog(msgInfo, pesan, 3 == 3);
+                AddLog(msgInfo, pesan, true);
             }
         }
 
@@ -103,8 +103,8 @@ namespace Obsalin
 
                 UpdateProcessInfo((CT.Current.Done), "");
 
-                AddLog(CT.Current.Done, ("年幹年江"), 3 == 3);
-                BtnContinue.Visible = 4 != 0;
+                AddLog(CT.Current.Done, ("年幹年江"), true);
+                BtnContinue.Visible = true;
             }));
         }
 
@@ -206,7 +206,7 @@ namespace Obsalin
                 }
                 if (Session.Category != "")
                 {
-                    AxScrape.SetToggle(BtnProses, 4 != 0);
+                    AxScrape.SetToggle(BtnProses, true);
 
                     this.Invoke(new Action(() =>
                     {
@@ -228,7 +228,7 @@ namespace Obsalin
                 }
                 else
                 {
-                    AxScrape.SetToggle(BtnProses, 3 == 3);
+                    AxScrape.SetToggle(BtnProses, true);
                     await SetDataList();
 
                     this.Invoke(new Action(() =>
@@ -244,7 +244,7 @@ namespace Obsalin
         {
             if (e.KeyCode == Keys.Enter)
             {
-                e.Handled = 3 == 3;
+                e.Handled = true;
                 BtnProses_Click(this, e);
             }
         }
@@ -279,7 +279,7 @@ namespace Obsalin
                 if (Convert.ToInt32(this.Waiting.Text) <= 0)
                 {
                     this.Waiting.Text = (("崅崆崯崟"));
-                    this.TimerWaiting.Enabled = 4 == 3;
+                    this.TimerWaiting.Enabled = false;
 
                     this.Invoke(new Action(() =>
                     {
@@ -299,7 +299,7 @@ namespace Obsalin
             {
                 this.Invoke(new Action(() =>
                 {
-                    MnClearCache.Enabled = 4 != 0;
+                    MnClearCache.Enabled = true;
                 }));
             }
             catch
@@ -356,7 +356,7 @@ namespace Obsalin
 
             LoadSessionId(account);
             this.LimitResults.Text = ("宬宺宱宨朹机朻");
-            IsDebug.Checked = (4 == 3);
+            IsDebug.Checked = false;
             Tab1.SelectedIndex = 0;
 
             Result.RemoveCloseButton();
@@ -378,14 +378,14 @@ namespace Obsalin
                 index = 1;
                 ObsalinBrowserConfig xCfg = new ObsalinBrowserConfig()
                 {
-                    IsDefaultImageDetection = ((3) == 3),
+                    IsDefaultImageDetection = true,
                     SessionFolder = App.PathSessions + Account.Code + Module1.SERT("㟮", 187054019) + Account.Id + Module1.SERT("\u0DFB", 2127039911),
                     OpeningUrl = UrlUtama + Module1.SERT("\uE05E", 1613881457) + GetCategoryId(Session.Category),
-                    AutoInitBrowser = ((4) == 3),
-                    AutoInitDriver = ((4) == 3),
-                    AutoOpenDevTools = ((4) == 3),
+                    AutoInitBrowser = false,
+                    AutoInitDriver = false,
+                    AutoOpenDevTools = false,
                     IsAllowImages = this.IsLoadImages.Checked,
-                    DeleteFolderBeforeStart = ((4) == 3),
+                    DeleteFolderBeforeStart = false,
                     IsDebug = this.IsDebug.Checked
                 };
 
@@ -406,7 +406,7 @@ namespace Obsalin
                 var info = string.Format(Module1.SERT("偔偘偘偠停偁偗停偆宧偛健偢偖停健偔偆停偙偁偞停偸偡偗偄偝偛偁偗偦偁偝偊健偸偸偈停偆停偸偢偞偉宨偡偞偅偠健偞偏偠偆偄偨偠偁偘㠹突夠暣遺抸変難賁审玵夾豧㾻囹叒募孽啯寍差媩嵓巵㙇僪凡墮擦涸湪欩梊殒氾汻沀棊缊渪įĉ偄偝偉偆偅偡偫偺偏偺偡偞偛偄偝偆偅偡偫偺偐健健偤偸偩偣偣偤偡偮偵偠偫偘偛偸偡偗偺偏偸偢偣偠偁偣偣偤偡偮偵偞偺偦偔偸偲做偸偭偫偝偫偵做偦偞偎宥孱媇昇湍欙椣毡氿法洉漧焧痣並稥筿篞袃裥譽詟暣粥揳瑺澂烩犍猭侇濻篫冿案墓检湕攽樒沀渊珧畷疡的稿的稍氾涻沀静値偁健偣偼偺偞偤偔偖偺偄停偛偩偸偩偺偠偺做偸偫偯偩偺偮偒偮偩偺偼做偒偖偔偩偸偩偸偸偸偸Ʋ", 1738883872), index, ex.Message);
                 var eventId = Module1.SERT("罼罋罋罖罋", 1091927865);
 
-                AddLog(info, eventId, 3 == 3);
+                AddLog(info, eventId, true);
             }
         }
 
@@ -416,7 +416,7 @@ namespace Obsalin
             {
                 if (IsLastSessionNotCompleted || SaveData)
                 {
-                    timerSaveSetting.Enabled = 4 == 3;
+                    timerSaveSetting.Enabled = false;
 
                     try
                     {
@@ -426,7 +426,7 @@ namespace Obsalin
                     finally
                     {
                         Session.Category = Category.Text;
-                        timerSaveSetting.Enabled = 4 != 0;
+                        timerSaveSetting.Enabled = true;
                     }
                 }
             }));
@@ -490,12 +490,12 @@ namespace Obsalin
             BtnProses.Invoke(new Action(async () =>
             {
                 BtnProses.Text = Convert.ToString(Obsalin.CT.Current.StopScrape);
-                BtnProses.Enabled = 4 == 3;
+                BtnProses.Enabled = false;
                 Application.DoEvents();
 
-                IsLoadImages.Enabled = 3 == 3;
-                IsDebug.Enabled = 3 == 3;
-                IsDebug.Checked = 3 == 3;
+                IsLoadImages.Enabled = true;
+                IsDebug.Enabled = true;
+                IsDebug.Checked = true;
                 Session.Reset();
                 Progres.Value = 0;
 
@@ -545,7 +545,7 @@ namespace Obsalin
                         {
                             UpdateProcessInfo((CT.Current.Loading), CT.Current.ProcessInfo + ("假偛健偘偢偞偣偐") + (pageIndex + 1) + ("假偳偣偗偺做偺偧偼") + totalPages + ("假丂假") + Session.Category);
 
-                            Session.IsProcessing = 3 == 3;
+                            Session.IsProcessing = true;
 
                             await Obsalin.PageInstagram.NavigateToPageIndex(Driver, pageIndex);
 
@@ -557,10 +557,10 @@ namespace Obsalin
 
                             if (pageIndex == 0)
                             {
-                                AxScrape.SetToggle(BtnProses, 3 == 3);
+                                AxScrape.SetToggle(BtnProses, true);
                             }
 
-                            while (Session.IsProcessing == (3 == 3))
+                            while (Session.IsProcessing)
                             {
                                 var requiredItemsOnPage = Session.TargetLimit - Result.TotalCount;
 
@@ -581,17 +581,17 @@ namespace Obsalin
                                 }
                                 else
                                 {
-                                    Session.Working = 4 == 3;
+                                    Session.Working = false;
                                 }
 
-                                while (!(Session.IsDataAvailable || !(Session.IsProcessing == (3 == 3))))
+                                while (!(Session.IsDataAvailable || !Session.IsProcessing))
                                     await Task.Delay(100);
 
-                                if (Session.IsProcessing == (3 == 3))
+                                if (Session.IsProcessing)
                                 {
                                     if (Session.IsComplete)
                                     {
-                                        Session.IsProcessing = 4 == 3;
+                                        Session.IsProcessing = false;
                                         Progres.Value = Progres.Maximum;
                                         break;
                                     }
@@ -599,14 +599,14 @@ namespace Obsalin
                                 else
                                 {
                                     Progres.Value = Progres.Maximum;
-                                    Session.IsProcessing = 4 == 3;
+                                    Session.IsProcessing = false;
                                     break;
                                 }
                             }
                         }
 
-                        Session.IsProcessing = 4 == 3;
-                        AxScrape.SetToggle(BtnProses, 3 == 3);
+                        Session.IsProcessing = false;
+                        AxScrape.SetToggle(BtnProses, true);
 
                         await Task.Delay(100);
                         OnScrapingStart();
@@ -620,11 +620,11 @@ namespace Obsalin
                 {
                     var msgInfo = CT.Current.CategoryNotSelected;
                     var title = CT.Current.Warning;
-                    AddLog(msgInfo, title, 3 == 3);
+                    AddLog(msgInfo, title, true);
                 }
 
                 BtnProses.Text = CT.Current.StartScrape;
-                BtnProses.Enabled = 3 == 3;
+                BtnProses.Enabled = true;
             }));
 
             if (Session.IsComplete)
@@ -633,21 +633,21 @@ namespace Obsalin
                 {
                     SaveToMyObsaLin();
                     await Task.Delay(100);
-                } while (!(Session.occupied == (4 != 0)));
+                } while (!Session.occupied);
 
                 UpdateProcessInfo((CT.Current.Done), "");
 
                 this.Waiting.Text = (("儒儙儡償"));
-                this.TimerWaiting.Enabled = 3 == 3;
+                this.TimerWaiting.Enabled = true;
 
                 BtnContinue.BringToFront();
-                BtnContinue.Visible = 3 == 3;
+                BtnContinue.Visible = true;
             }
         }
 
         public void Stop()
         {
-            Session.IsProcessing = 4 == 3;
+            Session.IsProcessing = false;
             this.Log?.Stop();
             this.Result?.Stop();
 
