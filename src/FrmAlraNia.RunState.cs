@@ -8,21 +8,21 @@ namespace Obsalin
 	{
 		private void OnScrapingFinish()
 		{
-			((Control)BtnContinue).Visible = false;
+			BtnContinue.Visible = false;
 			string lastProcess = Session.LastProcess;
 			if (lastProcess == "e338c646af40e1f0644c79735fe4ab84")
 			{
-				((Control)Category).Enabled = false;
-				((Control)LimitResults).Enabled = false;
-				((Control)SaveToList).Enabled = false;
-				((Control)BtnOtherOptions).Enabled = false;
-				((Control)BtnActions).Enabled = false;
-				((Control)Progres).Visible = true;
-				((Control)BtnExportToExcel).Visible = false;
+				Category.Enabled = false;
+				LimitResults.Enabled = false;
+				SaveToList.Enabled = false;
+				BtnOtherOptions.Enabled = false;
+				BtnActions.Enabled = false;
+				Progres.Visible = true;
+				BtnExportToExcel.Visible = false;
 				Session.IsProcessing = true;
 				Session.IsStopScroll = true;
-				((Control)BtnProses).Text = Sunny.UI.BaseConfig<CT>.Current.Stop;
-				((Control)BtnProses).Enabled = true;
+				BtnProses.Text = Sunny.UI.BaseConfig<CT>.Current.Stop;
+				BtnProses.Enabled = true;
 				timerSaveSetting.Enabled = true;
 				timerSaveToDb.Enabled = true;
 				GetDetail();
@@ -32,7 +32,7 @@ namespace Obsalin
 		private void StopWaiting()
 		{
 			TimerWaiting.Stop();
-			((Control)Waiting).Visible = false;
+			Waiting.Visible = false;
 		}
 
 		private void InitFilterUrl()
@@ -53,17 +53,17 @@ namespace Obsalin
 		{
 			Session.IsStopScroll = true;
 			Session.IsProcessing = false;
-			((Control)Category).Enabled = true;
-			((Control)LimitResults).Enabled = true;
-			((Control)SaveToList).Enabled = true;
-			((Control)BtnAddList).Enabled = true;
-			((Control)BtnRefreshList).Enabled = true;
-			((Control)BtnOtherOptions).Enabled = true;
-			((Control)BtnActions).Enabled = true;
-			((Control)BtnProses).Text = Sunny.UI.BaseConfig<CT>.Current.Start;
-			((Control)BtnProses).Enabled = true;
-			((Control)Progres).Visible = false;
-			((Control)BtnExportToExcel).Visible = Result.Datas.Count > 0;
+			Category.Enabled = true;
+			LimitResults.Enabled = true;
+			SaveToList.Enabled = true;
+			BtnAddList.Enabled = true;
+			BtnRefreshList.Enabled = true;
+			BtnOtherOptions.Enabled = true;
+			BtnActions.Enabled = true;
+			BtnProses.Text = Sunny.UI.BaseConfig<CT>.Current.Start;
+			BtnProses.Enabled = true;
+			Progres.Visible = false;
+			BtnExportToExcel.Visible = Result.Datas.Count > 0;
 			timerSaveSetting.Enabled = false;
 			timerSaveToDb.Enabled = false;
 			Session.LastUpdate = DateTime.UtcNow;
@@ -72,9 +72,7 @@ namespace Obsalin
 
 		private void NextIdx()
 		{
-			Sunny.UI.UIProcessBar progres = Progres;
-			int value = progres.Value;
-			progres.Value = value + 1;
+			Progres.Value++;
 		}
 	}
 }

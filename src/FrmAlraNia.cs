@@ -550,10 +550,9 @@ namespace Obsalin
                             await Obsalin.PageInstagram.NavigateToPageIndex(Driver, pageIndex);
 
                             var totalItems = await Obsalin.PageInstagram.GetTotalItems(Driver);
-                            var maxItems = totalItems;
 
                             Progres.Minimum = 0;
-                            Progres.Maximum = maxItems;
+                            Progres.Maximum = totalItems;
 
                             if (pageIndex == 0)
                             {
