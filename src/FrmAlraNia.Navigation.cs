@@ -15,17 +15,17 @@ namespace Obsalin
 
         private async void Browser_DOMContentLoaded(object sender, EventArgs e)
         {
-            int logLevel = 0;
+            int step = 0;
             try
             {
-                logLevel = 1;
+                step = 1;
                 Session.Category = Category.Text;
-                logLevel = 2;
+                step = 2;
                 var CategoryID = GetCategoryId(Session.Category);
 
-                logLevel = 3;
+                step = 3;
                 var url = UrlUtama + Module1.SERT("\uDE4F", 1324605024) + CategoryID;
-                logLevel = 4;
+                step = 4;
                 if (Browser != null && Browser.WebView.Source?.ToString() != url)
                 {
 
@@ -36,7 +36,7 @@ namespace Obsalin
             }
             catch (Exception ex)
             {
-                AddLog(string.Format(Module1.SERT(@"", 442044330), logLevel, ex.Message), Module1.SERT("뙅뙲뙲뙯뙲", 323466752), true);
+                AddLog(string.Format(Module1.SERT(@"", 442044330), step, ex.Message), Module1.SERT("뙅뙲뙲뙯뙲", 323466752), true);
             }
         }
     }

@@ -12,25 +12,25 @@ namespace Obsalin
     {
         private async void StartScrape()
         {
-            int l = 0;
+            int step = 0;
             try
             {
-                l = 1;
+                step = 1;
                 if (String.IsNullOrEmpty(SaveToList.Text))
                 {
                     ShowWarningDialog(Sunny.UI.BaseConfig<CT>.Current.SelectListBeforeStart);
                     return;
                 }
-                l = 2;
+                step = 2;
 
                 BtnProses.Enabled = false;
-                l = 3;
+                step = 3;
                 Session.Category = Category.Text;
                 if (LimitResults.Text == "") LimitResults.Text = "100";
                 Session.TargetLimit = Convert.ToInt32(LimitResults.Text);
                 Session.IsDebug = IsDebug.Checked;
                 Session.IsLoadImage = IsLoadImages.Checked;
-                l = 4;
+                step = 4;
                 Session.LastProcess = "";
                 AddLog(Sunny.UI.BaseConfig<CT>.Current.Starting, "Starting...", true);
 
@@ -65,12 +65,12 @@ namespace Obsalin
                 Session.JmlIgnored = 0;
 
 
-                l = 5;
+                step = 5;
                 timerSaveSetting.Enabled = true;
                 timerSaveToDb.Enabled = true;
                 Session.LastUpdate = DateTime.UtcNow;
                 SaveSession();
-                l = 6;
+                step = 6;
 
                 if(!await Browser.InitDriver(""))
                     return;
@@ -79,7 +79,7 @@ namespace Obsalin
             }
             catch (Exception ex)
             {
-                AddLog(String.Format("{0}{1}", l, ex.Message),"debug", true);
+                AddLog(String.Format("{0}{1}", step, ex.Message),"debug", true);
             }
         }
     }
